@@ -1,0 +1,75 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using System.Xml;
+using System.Globalization;
+
+
+namespace UnitConverter
+{
+class XmlUnitsReader
+{
+    /// <summary>
+    /// Load appends to this list, so calling it twice on one instance repeats the groups.
+    /// </summary>
+    private ArrayList m_Groups = new ArrayList();
+    
+    public ArrayList Load(string filePath)
+    {
+        XmlTextReader xmlReader = new XmlTextReader(filePath);
+        // With no resolver, external resources such as DTDs or entities are not fetched.
+        xmlReader.XmlResolver = null;
+        XmlDocument xmlDocument = new XmlDocument();
+        xmlDocument.XmlResolver = null;
+        xmlDocument.Load(xmlReader);
+
+        FillDataXML(xmlDocument.DocumentElement);
+
+        return m_Groups;
+    }
+
+    /// <summary>
+    /// Expected nesting is root, group, category, unit. The attributes name, abbr and lf are
+    /// required, and a missing one throws. info defaults to empty, inverse to false and cf to 0.
+    /// Numbers use invariant culture, so "." is the decimal mark.
+    /// </summary>
+    private void FillDataXML(XmlNode root)
+    {
+        if (!root.HasChildNodes) return;
+
+        foreach (XmlNode node in root.ChildNodes)
+        {
+            Group g = new Group(node.Attributes["name"].Value);
+
+            foreach (XmlNode node2 in node.ChildNodes)
+            {
+                Category c = new Category(node2.Attributes["name"].Value, g);
+                foreach (XmlNode subcNode in node2.ChildNodes)
+                {
+
+                    XmlAttributeCollection attrCol = subcNode.Attributes;
+                    Unit u = new Unit();
+                    u.name = attrCol["name"].Value;
+                    u.abbr = attrCol["abbr"].Value;
+                    if (attrCol["info"] != null)
+                        u.info = attrCol["info"].Value;
+                    else
+                        u.info = "";
+                    if (attrCol["inverse"] != null)
+                        u.inverse = (bool)Convert.ToBoolean(attrCol["inverse"].Value);
+                    else
+                        u.inverse = false;
+                    if (attrCol["cf"] != null)
+                        u.cf = (double)double.Parse(attrCol["cf"].Value, CultureInfo.InvariantCulture);
+                    else
+                        u.cf = 0;
+                    u.lf = double.Parse(attrCol["lf"].Value, CultureInfo.InvariantCulture);
+                    c.m_Units.Add(u);
+                }
+                g.m_Categories.Add(c);
+            }
+            m_Groups.Add(g);
+        }
+    }
+}
+}
