@@ -18,8 +18,6 @@ namespace UnitConverter
         private TextBox textBoxUnit;
         private Label label1;
         private MainForm parent;
-        private Group lastGroup;
-        private Category lastCategory;
         private Unit lastUnit;
 
         protected override void Dispose(bool disposing)
@@ -126,58 +124,47 @@ namespace UnitConverter
         {
             string strUnitName = textBoxUnit.Text.ToLower();
 
+            // Once a hit is stored, the search goes on with the units after it.
+            bool bAfterLast = (lastUnit == null);
             foreach (Group group in parent.m_Groups)
             {
-                // While the last fields are null, every level is scanned. Once a hit is stored,
-                // only that group, category and unit are checked.
-                if ((lastGroup == null) || (group == lastGroup))
+                foreach (Category category in group.m_Categories)
                 {
-                    foreach (Category category in group.m_Categories)
+                    foreach (Unit unit in category.m_Units)
                     {
-                        if ((lastCategory == null) || (category == lastCategory))
+                        if (!bAfterLast)
                         {
-                            foreach (Unit unit in category.m_Units)
+                            bAfterLast = (unit == lastUnit);
+                            continue;
+                        }
+                        string strCurUnit = unit.name.ToLower();
+                        if (checkBoxMatchWord.Checked ? (strCurUnit.CompareTo(strUnitName) == 0) : strCurUnit.Contains(strUnitName))
+                        {
+                            foreach (TabPage tp in parent.tabControl1.TabPages)
                             {
-                                if ((lastUnit == null) || (unit == lastUnit))
+                                // Tag is compared by reference, so each tab's Tag
+                                // must be the very Category object from the loaded
+                                // groups.
+                                if (tp.Tag == category)
                                 {
-                                    string strCurUnit = unit.name.ToLower();
-                                    if (checkBoxMatchWord.Checked)
-                                    {
-                                        if (strCurUnit.CompareTo(strUnitName) == 0)
-                                        {
-
-                                        }
-                                    }
-                                    else
-                                    {
-                                        if (strCurUnit.Contains(strUnitName))
-                                        {
-                                            foreach (TabPage tp in parent.tabControl1.TabPages)
-                                            {
-                                                // Tag is compared by reference, so each tab's Tag
-                                                // must be the very Category object from the loaded
-                                                // groups.
-                                                if (tp.Tag == category)
-                                                {
-                                                    parent.tabControl1.SelectedTab = tp;
-                                                    // The hit is remembered only when a tab shows its
-                                                    // category. A matching unit without such a tab is
-                                                    // passed over.
-                                                    lastGroup = group;
-                                                    lastCategory = category;
-                                                    lastUnit = unit;
-                                                    return;
-                                                }
-                                            }
-                                        }
-                                    }
+                                    parent.tabControl1.SelectedTab = tp;
+                                    // The hit is remembered only when a tab shows its
+                                    // category. A matching unit without such a tab is
+                                    // passed over.
+                                    lastUnit = unit;
+                                    return;
                                 }
                             }
                         }
                     }
                 }
             }
-
+            // No further unit matches: the search starts again from the top.
+            if (lastUnit != null)
+            {
+                lastUnit = null;
+                buttonFnd_Click(sender, e);
+            }
         }
     }
 }

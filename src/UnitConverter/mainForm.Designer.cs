@@ -86,7 +86,6 @@ namespace UnitConverter
             this.findUnitToolStripMenuItem.Name = "findUnitToolStripMenuItem";
             this.findUnitToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.findUnitToolStripMenuItem.Text = "Find Unit";
-            this.findUnitToolStripMenuItem.Visible = false;
             this.findUnitToolStripMenuItem.Click += new System.EventHandler(this.findUnitToolStripMenuItem_Click);
             // 
             // optionsToolStripMenuItem

@@ -224,8 +224,7 @@ namespace UnitConverter
             }
             else
             {
-                // This removes the group's pages while enumerating TabPages.
-                foreach (TabPage page in tabControl1.TabPages)
+                foreach (TabPage page in new ArrayList(tabControl1.TabPages))
                 {
                     Category category= page.Tag as Category;
                     // Each page's Tag must be a Category whose m_Parent is the group that created
