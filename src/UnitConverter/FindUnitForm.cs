@@ -118,7 +118,7 @@ namespace UnitConverter
         }
         /// <summary>
         /// Matching is case-insensitive because both names are lowered, and a substring match is
-        /// enough. An empty search text matches every unit.
+        /// enough unless "Match whole word" is checked. An empty search text matches every unit.
         /// </summary>
         private void buttonFnd_Click(object sender, EventArgs e)
         {
