@@ -116,11 +116,11 @@ public class CSettings
     /// </summary>
     public bool LoadSettingsFromRegistry()
     {
+        RegistryKey regKey = null;
         try
         {
             // Open or Create User Registry subKey
-            RegistryKey regKey = Registry.CurrentUser;
-            regKey = regKey.OpenSubKey((string)m_regPath);
+            regKey = Registry.CurrentUser.OpenSubKey((string)m_regPath);
 
             for (int i = 0; i < m_vDecimalPlaces.Length; i++)
             {
@@ -136,6 +136,10 @@ public class CSettings
         }
         catch
         {
+            if (regKey != null)
+            {
+                regKey.Close();
+            }
             return false;
         }
         return true;

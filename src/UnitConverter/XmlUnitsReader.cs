@@ -16,14 +16,16 @@ class XmlUnitsReader
     
     public ArrayList Load(string filePath)
     {
-        XmlTextReader xmlReader = new XmlTextReader(filePath);
-        // With no resolver, external resources such as DTDs or entities are not fetched.
-        xmlReader.XmlResolver = null;
-        XmlDocument xmlDocument = new XmlDocument();
-        xmlDocument.XmlResolver = null;
-        xmlDocument.Load(xmlReader);
+        using (XmlTextReader xmlReader = new XmlTextReader(filePath))
+        {
+            // With no resolver, external resources such as DTDs or entities are not fetched.
+            xmlReader.XmlResolver = null;
+            XmlDocument xmlDocument = new XmlDocument();
+            xmlDocument.XmlResolver = null;
+            xmlDocument.Load(xmlReader);
 
-        FillDataXML(xmlDocument.DocumentElement);
+            FillDataXML(xmlDocument.DocumentElement);
+        }
 
         return m_Groups;
     }

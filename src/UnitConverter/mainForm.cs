@@ -93,6 +93,8 @@ namespace UnitConverter
 			toolTip1.ReshowDelay = 500; //off-->on delay, ms
 			toolTip1.ShowAlways = true;
 			toolTip1.SetToolTip(listView, "Info");
+			// The list's tooltip and image list go with it when its tab page is disposed.
+			listView.Disposed += delegate { toolTip1.Dispose(); il.Dispose(); };
 
             return listView;
         }
@@ -232,6 +234,7 @@ namespace UnitConverter
                     if (category.m_Parent.Equals(group))
                     {
                         tabControl1.TabPages.Remove(page);
+                        page.Dispose();
                     }
                 }
             }
@@ -378,7 +381,7 @@ namespace UnitConverter
                         // Every unit maps to a base value as value * lf + cf. An inverse unit
                         // stores lf / value instead, so that value is inverted before it is
                         // converted. Both units here are inverse, so the result is inverted back.
-                        res = ((inputValue / selUnit.lf + selUnit.cf) - unit.cf) * unit.lf;
+                        res = unit.lf / (selUnit.lf / inputValue + selUnit.cf - unit.cf);
                     }
                     else if (unit.inverse)
                     {
@@ -431,7 +434,7 @@ namespace UnitConverter
                     Unit unit = item.Tag as Unit;
                     if (unit.inverse && selUnit.inverse)
                     {
-                        res = ((inputValue / selUnit.lf + selUnit.cf) - unit.cf) * unit.lf;
+                        res = unit.lf / (selUnit.lf / inputValue + selUnit.cf - unit.cf);
                     }
                     else if (unit.inverse)
                     {

@@ -114,6 +114,12 @@ public class MainFormTests
 
             Assert.Equal("1250", Value(page, "metre"));
             Assert.Equal("0.777", Value(page, "mile"));
+
+            // A trailing decimal point, and an exponential input with a result far below 1e-14.
+            page.Controls[2].Text = "2.";
+            Assert.Equal("1.2", Value(page, "mile"));
+            page.Controls[2].Text = "1e-20";
+            Assert.Equal("1E-017", Value(page, "metre"));
         }
     }
 
