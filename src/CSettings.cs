@@ -120,7 +120,7 @@ public class CSettings
         try
         {
             // Open or Create User Registry subKey
-            regKey = Registry.CurrentUser.OpenSubKey((string)m_regPath);
+            regKey = Registry.CurrentUser.OpenSubKey(m_regPath);
 
             for (int i = 0; i < m_vDecimalPlaces.Length; i++)
             {

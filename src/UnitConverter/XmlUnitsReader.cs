@@ -58,11 +58,11 @@ class XmlUnitsReader
                     else
                         u.info = "";
                     if (attrCol["inverse"] != null)
-                        u.inverse = (bool)Convert.ToBoolean(attrCol["inverse"].Value);
+                        u.inverse = Convert.ToBoolean(attrCol["inverse"].Value);
                     else
                         u.inverse = false;
                     if (attrCol["cf"] != null)
-                        u.cf = (double)double.Parse(attrCol["cf"].Value, CultureInfo.InvariantCulture);
+                        u.cf = double.Parse(attrCol["cf"].Value, CultureInfo.InvariantCulture);
                     else
                         u.cf = 0;
                     u.lf = double.Parse(attrCol["lf"].Value, CultureInfo.InvariantCulture);
