@@ -90,7 +90,7 @@ namespace UnitConverter
             this.linkLabelWeb.TabIndex = 4;
             this.linkLabelWeb.TabStop = true;
             this.linkLabelWeb.Text = "www.galrilor.example";
-            this.linkLabelWeb.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.linkLabelWeb.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelWeb_LinkClicked);
             // 
             // linkLabelEMail
             // 
@@ -101,7 +101,7 @@ namespace UnitConverter
             this.linkLabelEMail.TabIndex = 5;
             this.linkLabelEMail.TabStop = true;
             this.linkLabelEMail.Text = "contact@galrilor.example";
-            this.linkLabelEMail.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+            this.linkLabelEMail.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelEMail_LinkClicked);
             // 
             // labelName
             // 
@@ -183,13 +183,13 @@ namespace UnitConverter
 			labelCopyright.Text = vi.LegalCopyright + " " + vi.CompanyName;
 		}
 
-		private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		private void linkLabelEMail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			// Send e-mail
 			Process.Start( ResManager.GetString("String_EMail") );
 		}
 
-		private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		private void linkLabelWeb_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			// visit site
 			Process.Start( ResManager.GetString("String_WebSite") );

@@ -39,17 +39,17 @@ class XmlUnitsReader
     {
         if (!root.HasChildNodes) return;
 
-        foreach (XmlNode node in root.ChildNodes)
+        foreach (XmlNode groupNode in root.ChildNodes)
         {
-            Group g = new Group(node.Attributes["name"].Value);
+            Group g = new Group(groupNode.Attributes["name"].Value);
 
-            foreach (XmlNode node2 in node.ChildNodes)
+            foreach (XmlNode categoryNode in groupNode.ChildNodes)
             {
-                Category c = new Category(node2.Attributes["name"].Value, g);
-                foreach (XmlNode subcNode in node2.ChildNodes)
+                Category c = new Category(categoryNode.Attributes["name"].Value, g);
+                foreach (XmlNode unitNode in categoryNode.ChildNodes)
                 {
 
-                    XmlAttributeCollection attrCol = subcNode.Attributes;
+                    XmlAttributeCollection attrCol = unitNode.Attributes;
                     Unit u = new Unit();
                     u.name = attrCol["name"].Value;
                     u.abbr = attrCol["abbr"].Value;

@@ -501,8 +501,8 @@ namespace UnitConverter
                 // The tab control fills the client area below the menu and the toolbar, with
                 // margins on all sides.
                 int height = this.ClientSize.Height - menu_height - 2 * margin_y;
-                int widh = this.ClientSize.Width - 2 * margin_x;
-                tabControl1.Size = new System.Drawing.Size(widh, height);
+                int width = this.ClientSize.Width - 2 * margin_x;
+                tabControl1.Size = new System.Drawing.Size(width, height);
          }
 
         private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
